@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DeathBar : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScoreCopy : MonoBehaviour
+{
+    
+    void Start()
+    {
+        
+    }
+
+   
+    void Update()
+    {
+        // Runs each frame, so this label follows the Score-tagged Text.
+        string str = GameObject.FindGameObjectWithTag("Score").GetComponent<Text>().text;
+        gameObject.GetComponent<Text>().text = str;
+
+    }
+}
