@@ -108,6 +108,7 @@ public class PlayScene
         s.Head.AddComponent<Player_Pieceses>();
         var head = s.Head.AddComponent<HeadP_off>();
         s.Arm = Make("Arm", parent: s.Player);
+        s.Arm.transform.position = new Vector3(-5.5f, 0.5f, 0);
         s.Arm.AddComponent<Animator>();
         s.Arm.AddComponent<LAN>();
         s.Arm.AddComponent<FallowH>();

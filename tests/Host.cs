@@ -25,6 +25,9 @@ public abstract class Host
 
     protected static T Add<T>(string tag = "Untagged") where T : Component, new() => Make(tag, tag).AddComponent<T>();
 
+    protected static GameObject Spawn(GameObject prefab, float x = 0, float y = 0) =>
+        UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
+
     protected static Vector3 Screen(float x, float y) => Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
 
     /// <summary>Mouse down at world (fromX, 0) for a frame, then up at (toX, 0) for a frame.</summary>
