@@ -34,7 +34,7 @@ public class En1 : MonoBehaviour
         Score = GameObject.FindGameObjectWithTag("Score");
     }
 
-    void Ov(Collision2D col){
+    void OnCollisionEnter2D(Collision2D col){
         if(col.gameObject.tag == "Arrow"){
             S_Death.Play();
         }
