@@ -41,11 +41,11 @@ public abstract class Host
         Run(Frame);
     }
 
-    /// <summary>A trigger contact, reported to both sides.</summary>
+    /// <summary>A trigger contact, reported to both sides, which have colliders as the physics needs.</summary>
     protected static void Enter(GameObject a, GameObject b)
     {
-        a.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>());
-        b.SendMessage("OnTriggerEnter2D", a.GetComponent<Collider2D>());
+        a.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>() ?? b.AddComponent<Collider2D>());
+        b.SendMessage("OnTriggerEnter2D", a.GetComponent<Collider2D>() ?? a.AddComponent<Collider2D>());
     }
 
     /// <summary>The rotation about z, in degrees.</summary>
