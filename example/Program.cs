@@ -116,7 +116,7 @@ public class PlayScene
         s.Bow.transform.position = new Vector3(-5.5f, 0.5f, 0);
         s.Bow.AddComponent<SpriteRenderer>();
         s.Bow.AddComponent<Animator>();
-        var ap = Make("AP", "AP", s.Bow);
+        var ap = Make("AP", "AP", s.Arm);
         ap.AddComponent<SpriteRenderer>().enabled = false;
         ap.AddComponent<Collider2D>().enabled = false;
         ap.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
