@@ -172,10 +172,10 @@ public class PlayScene
 
         s.Enemy1 = Enemy(1, s);
         s.Enemy2 = Enemy(2, s);
-        s.Potion = Make("Potion", prefab: true);
+        s.Potion = Make("Potion", "Potion", prefab: true);
         s.Potion.AddComponent<Collider2D>().isTrigger = true;
         s.Potion.AddComponent<S_Potion>();
-        s.Gem = Make("BowGem", prefab: true);
+        s.Gem = Make("BowGem", "Gem_B", prefab: true);
         s.Gem.AddComponent<Collider2D>().isTrigger = true;
         s.Gem.AddComponent<BowGem>();
         s.Wall = Make("D_Wall", "D_Wall");
