@@ -41,13 +41,13 @@ namespace UnityEngine
         }
 
         public static Vector3 forward => new Vector3(0, 0, 1);
-        public static Vector3 up => new Vector3(0, 1, 0);
-        public static Vector3 one => new Vector3(1, 1, 1);
+        internal static Vector3 up => new Vector3(0, 1, 0);
+        internal static Vector3 one => new Vector3(1, 1, 1);
 
-        public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-        public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : new Vector3(0, 0, 0);
+        internal float magnitude => MathF.Sqrt(x * x + y * y + z * z);
+        internal Vector3 normalized => magnitude > 1e-5f ? this / magnitude : new Vector3(0, 0, 0);
 
-        public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+        internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -71,7 +71,7 @@ namespace UnityEngine
 
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
-        public Quaternion normalized
+        internal Quaternion normalized
         {
             get
             {

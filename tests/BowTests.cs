@@ -130,6 +130,18 @@ public class BowTests : Host
     }
 
     [Fact]
+    public void Job2_ATouchSwipeShootsAsTheMouseDoes()
+    {
+        Run(Frame);
+        foreach (var (x, phase) in new[] { (0f, TouchPhase.Began), (-2f, TouchPhase.Ended) })
+        {
+            Input.SetTouches(new Touch { position = Screen(x, 0), phase = phase });
+            Run(Frame);
+        }
+        Assert.Equal("(35.00, -5.00)", Assert.Single(GameObject.FindGameObjectsWithTag("Arrow")).GetComponent<Rigidbody2D>().velocity.ToString());
+    }
+
+    [Fact]
     public void Job2_ShootingPlaysTheArrowSoundOnceWhileTouchBAllowsAndTheBowIsDrawn()
     {
         var touch = s.TouchB.GetComponent<TouchB>();

@@ -79,6 +79,26 @@ public class DeathTests : Host
     }
 
     [Fact]
+    public void Job7_PlayerPartsReactToEnemyArrowsOnly()
+    {
+        var arteries = new[] { Add<ParticleSystem>("Artery_P"), Add<ParticleSystem>("Artery_P") };
+        var part = Make("Part");
+        part.AddComponent<Art_P>();
+        var black = part.AddComponent<Black_DP>();
+        (black.Black_Death_1, black.Black_Death_2) = (Make(active: false), Make(active: false));
+        Run(Frame);
+        Enter(Make("Other arrow", "En_Ar_2"), part);
+        Assert.False(black.Black_Death_1.activeSelf || arteries[0].isPlaying);
+        Enter(Make("Arrow", "En_Ar"), part);
+        Assert.True(black.Black_Death_1.activeSelf && black.Black_Death_2.activeSelf && arteries[0].isPlaying);
+        arteries[0].Stop();
+        Run(0.55f);
+        Assert.True(arteries[1].isPlaying && !arteries[0].isPlaying);
+        Run(1);
+        Assert.True(arteries[0].isPlaying);
+    }
+
+    [Fact]
     public void Job7_InSpaceTheDeadPlayerGoesAndKeepsTheMultiBows()
     {
         s.Player.GetComponent<RelaseTheBody>().space = true;

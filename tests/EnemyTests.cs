@@ -141,8 +141,10 @@ public class EnemyTests : Host
     public void Job6_EnemyPartsReactToArrows()
     {
         var arteries = new[] { Add<ParticleSystem>("Artery"), Add<ParticleSystem>("Artery"), Add<ParticleSystem>("Artery") };
+        var arteries2 = new[] { Add<ParticleSystem>("Artery_2"), Add<ParticleSystem>("Artery_2"), Add<ParticleSystem>("Artery_2") };
         var part = Make("Part");
         part.AddComponent<Art_En1>();
+        part.AddComponent<Art_En2>();
         part.AddComponent<Rigidbody2D>();
         part.AddComponent<SP_Headoff>();
         var black = part.AddComponent<BlackDeath>();
@@ -156,8 +158,9 @@ public class EnemyTests : Host
         Assert.Equal(5, part.GetComponent<Rigidbody2D>().mass);
         Run(0.55f);
         Assert.Equal(new[] { true, false, true }, System.Array.ConvertAll(arteries, a => a.isPlaying));
+        Assert.Equal(new[] { true, false, true }, System.Array.ConvertAll(arteries2, a => a.isPlaying));
         Run(1);
-        Assert.True(arteries[1].isPlaying);
+        Assert.True(arteries[1].isPlaying && arteries2[1].isPlaying);
         Enter(arrow, dest.gameObject);
         Run(Frame);
         Assert.True(arrow == null);
