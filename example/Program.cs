@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 const float Frame = 1 / 60f;
-var scene = PlayScene.Load();
+PlayScene.Load();
 GameObject arrow = null, enemy = null;
 bool hit = false;
 for (int frame = 1; frame <= 6 * 60; frame++)
