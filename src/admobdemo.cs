@@ -91,9 +91,7 @@ Object.DontDestroyOnLoad (gameObject);
     {
        
 
-        // Doubles the gold at once, before any ad is shown or loaded: 150 becomes 300, and 0 stays
-        // 0.
-        gold.Gold += gold.Gold;
+        // The gold is doubled by onRewardedVideoEvent once the video has been watched.
         if (ad.isRewardedVideoReady())
         {
             ad.showRewardedVideo();
@@ -184,6 +182,10 @@ Object.DontDestroyOnLoad (gameObject);
 	private void onRewardedVideoEvent(string eventName, string msg)
 	{
 		Debug.Log("handler onRewardedVideoEvent---" + eventName + "  rewarded: " + msg);
+		// Doubles the gold for a watched video: 150 becomes 300, and 0 stays 0.
+		if (eventName == AdmobEvent.onRewarded) {
+			gold.Gold += gold.Gold;
+		}
 	}
 
 	private void onNativeBannerEvent(string eventName, string msg)

@@ -1,6 +1,6 @@
 // Stand-in for the AdMob ad plugin (not the plugin's code): no network and nothing drawn. A load
-// makes an ad ready and reports onAdLoaded; a show reports onAdOpened and uses the ad up; banners
-// are kept by name until removed.
+// makes an ad ready and reports onAdLoaded; a show reports onAdOpened and uses the ad up, and a
+// rewarded video is watched to its end and reports onRewarded; banners are kept by name until removed.
 using System.Collections.Generic;
 
 namespace admob
@@ -61,6 +61,7 @@ namespace admob
                 return;
             rewardedReady = false;
             rewardedVideoEventHandler?.Invoke(AdmobEvent.onAdOpened, "");
+            rewardedVideoEventHandler?.Invoke(AdmobEvent.onRewarded, "");
         }
 
         public void showBannerRelative(AdSize size, int position, int marginY, string instanceName) => Show(instanceName, false);
@@ -111,6 +112,6 @@ namespace admob
 
     public static class AdmobEvent
     {
-        public const string onAdLoaded = "onAdLoaded", onAdOpened = "onAdOpened";
+        public const string onAdLoaded = "onAdLoaded", onAdOpened = "onAdOpened", onRewarded = "onRewarded";
     }
 }

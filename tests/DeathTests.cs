@@ -154,7 +154,7 @@ public class DeathTests : Host
         Assert.Equal((300, 1), (gold.Gold, opened));
         Assert.False(ad.isRewardedVideoReady());
         s.Player.GetComponent<RelaseTheBody>().ShowVideo();
-        Assert.Equal((600, 1), (gold.Gold, opened));
+        Assert.Equal((300, 1), (gold.Gold, opened));
         Assert.True(ad.isRewardedVideoReady());
 
         CountOpened(ref ad.interstitialEventHandler);
