@@ -6,6 +6,7 @@ public class MultiBows : MonoBehaviour
 {
     public GameObject[] MBows;
     public bool MultiTaken;
+    bool stopping;
     void Start()
     {
         MultiTaken = false;
@@ -34,7 +35,12 @@ public class MultiBows : MonoBehaviour
             {
                 Bo.gameObject.GetComponent<ModShot>().enabled = true;
             }
-            StartCoroutine(StopMulti (4.5f));
+            // One timer a pickup, not one a frame.
+            if (!stopping)
+            {
+                stopping = true;
+                StartCoroutine(StopMulti (4.5f));
+            }
         }
 
         else
@@ -57,5 +63,6 @@ public class MultiBows : MonoBehaviour
     {
         yield return new WaitForSeconds(sec);
         MultiTaken = false;
+        stopping = false;
     }
 }

@@ -229,6 +229,13 @@ public class BowTests : Host
         Assert.All(extra, b => Assert.True(b.GetComponent<ModShot>().enabled));
         Run(0.1f);
         Assert.All(extra, b => Assert.False(b.GetComponent<ModShot>().enabled));
+        // A gem shot again within 4.5 s gets its own 4.5 s.
+        gem = Spawn(s.Gem, 2, 2);
+        arrow = Spawn(s.Arrow, 2, 2);
+        Run(Frame);
+        Enter(arrow, gem);
+        Run(4.4f);
+        Assert.All(extra, b => Assert.True(b.GetComponent<ModShot>().enabled));
     }
 
     [Fact]
