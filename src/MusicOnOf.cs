@@ -30,8 +30,8 @@ public class MusicOnOf : MonoBehaviour {
     {
 		a = PlayerPrefs.GetInt ("an");
 
-		// Unless Muted is already 1 or ClickedOff has stored "an" as 1, every start writes sound
-		// on to both prefs.
+		// Unless Muted is already 1 or ClickedOn or ClickedOff has stored "an" as 1, every start
+		// writes sound on to both prefs.
 		if (Muted != 1 && a != 1) {
 			Sound = 1;
 			PlayerPrefs.SetInt ("Mute", Sound);
@@ -61,6 +61,9 @@ public class MusicOnOf : MonoBehaviour {
 		PlayerPrefs.SetInt ("Mute", Sound);
 		Muted = 1;
 		PlayerPrefs.SetInt ("First", Muted);
+
+		a = 1;
+		PlayerPrefs.SetInt("an",a);
 	}
 
 	public void ClickedOff(){

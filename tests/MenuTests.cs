@@ -217,17 +217,16 @@ public class MenuTests : Host
         Run(Frame);
         Assert.All(sources, a => Assert.Equal(0, a.volume));
         Assert.True(sound.VM2.activeSelf && !sound.VM1.activeSelf);
-        sound.ClickedOff();
-        Run(Frame);
-        Assert.All(sources, a => Assert.Equal(1, a.volume));
-        Assert.True(sound.VM1.activeSelf && !sound.VM2.activeSelf);
-        // ClickedOff kept "an", so a new start keeps the choice made after it.
-        sound.ClickedOn();
+        // The choice is kept ("an"), so a new start stays silent.
         sound.enabled = false;
         var again = Make("Sound again").AddComponent<MusicOnOf>();
         (again.MainCamera, again.VM1, again.VM2) = (camera, sound.VM1, sound.VM2);
         Run(Frame);
         Assert.All(sources, a => Assert.Equal(0, a.volume));
+        again.ClickedOff();
+        Run(Frame);
+        Assert.All(sources, a => Assert.Equal(1, a.volume));
+        Assert.True(sound.VM1.activeSelf && !sound.VM2.activeSelf);
         again.enabled = false;
 
         var musicSwitch = Make("Music switch").AddComponent<Musiconof1>();
