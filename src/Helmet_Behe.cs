@@ -32,8 +32,7 @@ public class Helmet_Behe : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame once dead. a clears 0.1 s after the first pop starts, and then no more
-        // pops start.
+        // Runs every frame once dead. a clears when the first pop starts, so no more pops start.
         if(RB.dead){
             
             rbh.bodyType = RigidbodyType2D.Dynamic;
@@ -43,6 +42,7 @@ public class Helmet_Behe : MonoBehaviour
             gameObject.transform.parent = X.transform.parent;
             Onhead = false;
             if(a){
+                a = false;
                 StartCoroutine(HelmetUpD(0.1f));
             }
         }
