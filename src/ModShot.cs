@@ -66,12 +66,12 @@ public class ModShot : MonoBehaviour {
     void HandleTouch(int touchFingerId, Vector3 touchPosition , TouchPhase touchPhase) {
         switch (touchPhase) {
             case TouchPhase.Began:
-                StartP = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                StartP = touchPosition;
                 break;
             case TouchPhase.Moved:
                 break;
             case TouchPhase.Ended:
-                EndP = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                EndP = touchPosition;
                 Direction = EndP - StartP;
                 
                 // Every gate must be open: no cooldown (stop, stc), AimCon allows shooting (tb),

@@ -94,12 +94,12 @@ public class Shooting : MonoBehaviour {
 	private void HandleTouch(int touchFingerId, Vector3 touchPosition, TouchPhase touchPhase) {
 		switch (touchPhase) {
 		case TouchPhase.Began:
-			StartP = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			StartP = touchPosition;
 			break;
 		case TouchPhase.Moved:
 			break;
 		case TouchPhase.Ended:
-			EndP = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			EndP = touchPosition;
 			// Direction is updated only on release.
 			Direction = EndP - StartP;
 			break;
