@@ -50,8 +50,7 @@ public class Head_Off : MonoBehaviour
             isheadoff = true;
             // The collider goes off after 0.15 s, so later arrows trigger nothing.
             StartCoroutine(WaitEn(0.15f));
-            // Y is scaled by frame time: speed 1 at 60 fps gives about 0.017.
-            rb.velocity = new Vector2(Tor, speed * Time.deltaTime);
+            rb.velocity = new Vector2(Tor, speed);
 
         }   
     }
