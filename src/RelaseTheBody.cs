@@ -63,9 +63,8 @@ public class RelaseTheBody : MonoBehaviour {
 		} else {
 			Area.SetActive (true);
 		}
-		// act_D never clears, so Dead runs every frame after the hit. Each frame starts another
-		// Stopper; the first one sets timeScale to 0 after 4 s, and that freezes the later scaled
-		// waits.
+		// act_D never clears, so Dead runs every frame after the hit; only the first call starts
+		// the Stopper (timeScale 0 after 4 s) and, in space, DestS.
 		if (act_D) {
 			Dead ();
 		}else if(!act_D){
@@ -87,9 +86,12 @@ public class RelaseTheBody : MonoBehaviour {
 	}
 	void Dead(){
 
+        bool first = !dead;
         ads = true;
 		dead = true;
-        StartCoroutine (Stopper (4f));
+        if (first) {
+            StartCoroutine (Stopper (4f));
+        }
         foreach (GameObject o in BodyPieces){
 			// Each piece becomes a dynamic, solid collider, so the parts fall and collide
 			// separately.
@@ -120,7 +122,7 @@ public class RelaseTheBody : MonoBehaviour {
             this.MultiBows.GetComponent<MultiBows>().MultiTaken = false;
         }
 
-        if (space) {
+        if (space && first) {
            
                 StartCoroutine(DestS(4f));     
         }
