@@ -36,7 +36,7 @@ public class En1S_Shot : MonoBehaviour {
 		transform.rotation = rotation;
 			if (canShot == true) {
 				shot = true;
-				Clone_Arrow = (GameObject)Instantiate (Arrow, transform.position, Quaternion.AngleAxis (angle, Vector3.forward));
+				Clone_Arrow = Instantiate (Arrow, transform.position, Quaternion.AngleAxis (angle, Vector3.forward));
 				Accelarator = true;
 				StartCoroutine("Can_Shoot");
 				// shot stays true for 0.5 s, and that drives the archer's "Shot" animation.

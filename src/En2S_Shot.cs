@@ -37,7 +37,7 @@ public class En2S_Shot : MonoBehaviour {
 		transform.rotation = rotation;
 		if (canShot == true) {
 			shot = true;
-			Clone_Arrow = (GameObject)Instantiate (Arrow, transform.position, Quaternion.AngleAxis (angle, Vector3.forward));
+			Clone_Arrow = Instantiate (Arrow, transform.position, Quaternion.AngleAxis (angle, Vector3.forward));
 			Accelarator = true;
 			StartCoroutine("Can_Shoot");
 			// One arrow every 2 s. shot stays true for 0.5 s to drive the "Shot" animation.

@@ -91,7 +91,7 @@ public class ModShot : MonoBehaviour {
                     sb = slope1 - slope2;
                     if (sb < 0 && !gameObject.GetComponent<Shooting>().shot  && !TB.gameObject.GetComponent<AimCon>().cs)
                     {
-                        Clone_Arrow = Instantiate(Arrow, transform.position, Quaternion.AngleAxis(angle, Vector3.forward)) as GameObject;
+                        Clone_Arrow = Instantiate(Arrow, transform.position, Quaternion.AngleAxis(angle, Vector3.forward));
                         Clone_Arrow.GetComponent<Rigidbody2D>().AddForce(direction * Force * -sb, ForceMode2D.Impulse);
                         // Starting the cooldown right after the shot stops a second release from
                         // firing again within half a second.

@@ -50,7 +50,7 @@ public class S_Shooting : MonoBehaviour
             shot = true;
             StartCoroutine("Can_Shoot");
             S_Arrow.Play();
-            Clone_Arrow = (GameObject)Instantiate(Arrow, gameObject.transform.position, Quaternion.AngleAxis(angle, Vector3.forward));
+            Clone_Arrow = Instantiate(Arrow, gameObject.transform.position, Quaternion.AngleAxis(angle, Vector3.forward));
             Clone_Arrow.GetComponent<Rigidbody2D>().AddForce(direction * Arrow_Speed, ForceMode2D.Impulse);
             Accelarator = false;
             Destroy(Clone_Arrow, 2);
