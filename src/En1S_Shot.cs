@@ -32,8 +32,7 @@ public class En1S_Shot : MonoBehaviour {
 		// away at speed 2 gives an impulse of 6.
 		Vector2 direction = Player.GetComponent<Transform> ().position - transform.position;
 		float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
-		Quaternion rotation = Quaternion.AngleAxis (angle, Vector3.forward);
-		transform.rotation = rotation;
+		transform.rotation = Quaternion.AngleAxis (angle, Vector3.forward);
 			if (canShot == true) {
 				shot = true;
 				Clone_Arrow = Instantiate (Arrow, transform.position, Quaternion.AngleAxis (angle, Vector3.forward));

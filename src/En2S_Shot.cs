@@ -33,8 +33,7 @@ public class En2S_Shot : MonoBehaviour {
 		// speed 2 gives 8.
 		Vector2 direction = Player.GetComponent<Transform> ().position - transform.position;
 		float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
-		Quaternion rotation = Quaternion.AngleAxis (angle, Vector3.forward);
-		transform.rotation = rotation;
+		transform.rotation = Quaternion.AngleAxis (angle, Vector3.forward);
 		if (canShot == true) {
 			shot = true;
 			Clone_Arrow = Instantiate (Arrow, transform.position, Quaternion.AngleAxis (angle, Vector3.forward));

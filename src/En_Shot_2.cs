@@ -42,8 +42,7 @@ public class En_Shot_2 : MonoBehaviour
 
  
         var angleDeg = Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg;
-        var targetRotation = Quaternion.AngleAxis (angleDeg, Vector3.forward);
-        transform.rotation = targetRotation;
+        transform.rotation = Quaternion.AngleAxis (angleDeg, Vector3.forward);
         
         if(canShot){
             shot = true;

@@ -22,7 +22,6 @@ public class FallowPlayer : MonoBehaviour
 
         // Example: a target straight above gives atan2(1, 0) = 90 degrees.
         var angleDeg = Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg;
-        var targetRotation = Quaternion.AngleAxis (angleDeg, Vector3.forward);
-        transform.rotation = targetRotation;
+        transform.rotation = Quaternion.AngleAxis (angleDeg, Vector3.forward);
     }
 }

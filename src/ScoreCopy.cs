@@ -13,8 +13,7 @@ public class ScoreCopy : MonoBehaviour
     void Update()
     {
         // Runs each frame, so this label follows the Score-tagged Text.
-        string str = GameObject.FindGameObjectWithTag("Score").GetComponent<Text>().text;
-        gameObject.GetComponent<Text>().text = str;
+        gameObject.GetComponent<Text>().text = GameObject.FindGameObjectWithTag("Score").GetComponent<Text>().text;
 
     }
 }
