@@ -11,9 +11,9 @@ public class Art_En1 : MonoBehaviour
         // Takes every object tagged "Artery" in the scene, not only children. They are stopped
         // here so they play only after a hit.
         Arterys = GameObject.FindGameObjectsWithTag("Artery");
-        foreach (GameObject J in Arterys)
+        foreach (GameObject artery in Arterys)
         {
-            J.gameObject.GetComponent<ParticleSystem>().Stop();
+            artery.gameObject.GetComponent<ParticleSystem>().Stop();
 
         }
     }

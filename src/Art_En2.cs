@@ -11,9 +11,9 @@ public class Art_En2 : MonoBehaviour
         // Takes every object tagged "Artery_2" in the scene. They are stopped here so they play
         // only after a hit.
         Arterys = GameObject.FindGameObjectsWithTag("Artery_2");
-        foreach (GameObject J in Arterys)
+        foreach (GameObject artery in Arterys)
         {
-            J.gameObject.GetComponent<ParticleSystem>().Stop();
+            artery.gameObject.GetComponent<ParticleSystem>().Stop();
 
         }
     }

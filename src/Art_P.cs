@@ -11,9 +11,9 @@ public class Art_P : MonoBehaviour
         // Takes every object tagged "Artery_P" in the scene. They are stopped so only enemy arrow
         // hits play them.
         Arterys = GameObject.FindGameObjectsWithTag("Artery_P");
-        foreach (GameObject J in Arterys)
+        foreach (GameObject artery in Arterys)
         {
-            J.gameObject.GetComponent<ParticleSystem>().Stop();
+            artery.gameObject.GetComponent<ParticleSystem>().Stop();
 
         }
     }

@@ -61,8 +61,8 @@ public class En1 : MonoBehaviour
         }
     }
     void Ar_Check(){
-        foreach(var arg in EnPieces_1){
-            if(arg.gameObject.GetComponent<Body_Pieceses>().Arrow_Hit){
+        foreach(var piece in EnPieces_1){
+            if(piece.gameObject.GetComponent<Body_Pieceses>().Arrow_Hit){
                 OfShot.SetActive(false);
                 Active_D = true;
                 Black_Death_1.SetActive(true);
@@ -74,13 +74,13 @@ public class En1 : MonoBehaviour
     void Dead(){
         dead = true;
         Gold_B = true;
-        foreach(var arg in EnPieces_1){
+        foreach(var piece in EnPieces_1){
 
             // Pieces become dynamic, solid and visible so they fall as a ragdoll.
-            arg.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
-            arg.GetComponent<Collider2D>().isTrigger = false;
-            arg.GetComponent<Collider2D>().enabled = true;
-            arg.GetComponent<SpriteRenderer>().enabled = true;
+            piece.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
+            piece.GetComponent<Collider2D>().isTrigger = false;
+            piece.GetComponent<Collider2D>().enabled = true;
+            piece.GetComponent<SpriteRenderer>().enabled = true;
 
         }
 

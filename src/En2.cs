@@ -60,8 +60,8 @@ public class En2 : MonoBehaviour
         
     }
     void Ar_Check(){
-        foreach(var arg in EnPieces_2){
-            if(arg.gameObject.GetComponent<Body_Pieceses>().Arrow_Hit){
+        foreach(var piece in EnPieces_2){
+            if(piece.gameObject.GetComponent<Body_Pieceses>().Arrow_Hit){
                 OfShot.SetActive(false);
                 Active_D = true;
                 Black_Death_1.SetActive(true);
@@ -73,12 +73,12 @@ public class En2 : MonoBehaviour
     void Dead(){
         dead = true;
         Gold_B = true;
-        foreach(var arg in EnPieces_2){
+        foreach(var piece in EnPieces_2){
             // Pieces become dynamic, solid and visible so they fall as a ragdoll.
-            arg.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
-            arg.GetComponent<Collider2D>().isTrigger = false;
-            arg.GetComponent<Collider2D>().enabled = true;
-            arg.GetComponent<SpriteRenderer>().enabled = true;
+            piece.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
+            piece.GetComponent<Collider2D>().isTrigger = false;
+            piece.GetComponent<Collider2D>().enabled = true;
+            piece.GetComponent<SpriteRenderer>().enabled = true;
 
         }
 

@@ -88,11 +88,11 @@ public class HeadP_off : MonoBehaviour
     }
 
     void Fallow(){
-        Vector2 playerV = Input.mousePosition - Camera.main.WorldToScreenPoint(transform.position);
+        Vector2 direction = Input.mousePosition - Camera.main.WorldToScreenPoint(transform.position);
         // Equal bounds always give 1080, so only the vertical offset sets the angle. For example,
         // y = 1080 gives 45 degrees.
-        playerV.x = Mathf.Clamp(playerV.y, 1080,  1080);
-        float angleDeg = (Mathf.Atan2(playerV.y, playerV.x))*Mathf.Rad2Deg;
+        direction.x = Mathf.Clamp(direction.y, 1080,  1080);
+        float angleDeg = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
         transform.rotation = Quaternion.AngleAxis(angleDeg, Vector3.forward);
     }
 

@@ -23,8 +23,8 @@ public class LAN : MonoBehaviour
     }
 
     void Fallow(){
-        Vector2 playerV = Input.mousePosition - Camera.main.WorldToScreenPoint(transform.position);
-        float angleDeg = (Mathf.Atan2(playerV.y, playerV.x))*Mathf.Rad2Deg;
+        Vector2 direction = Input.mousePosition - Camera.main.WorldToScreenPoint(transform.position);
+        float angleDeg = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
         transform.rotation = Quaternion.AngleAxis(angleDeg, Vector3.forward);
     }
 

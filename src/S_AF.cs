@@ -35,8 +35,8 @@ public class S_AF : MonoBehaviour
     void Fallow()
     {
 		// The aim angle is taken in screen space, from the body's screen position to the mouse.
-		Vector2 _V2 = (Input.mousePosition - Camera.main.WorldToScreenPoint(transform.position));
-		float angle = Mathf.Atan2 (_V2.y, _V2.x) * Mathf.Rad2Deg;
+		Vector2 direction = Input.mousePosition - Camera.main.WorldToScreenPoint(transform.position);
+		float angle = Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg;
 
 
         transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
