@@ -27,6 +27,6 @@ public class Bought3 : MonoBehaviour
         Equipped_T3 = 1;
         B1.Equipped_T1 = 0;
         B2.Equipped_T2 = 0;
-        B4.Equipped_T4 = 0; ;
+        B4.Equipped_T4 = 0;
     }
 }

@@ -27,6 +27,6 @@ public class Bought4 : MonoBehaviour
         Equipped_T4 = 1;
         B1.Equipped_T1 = 0;
         B2.Equipped_T2 = 0;
-        B3.Equipped_T3 = 0; ;
+        B3.Equipped_T3 = 0;
     }
 }
