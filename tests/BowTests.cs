@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1–4: aiming, the swipe shot, stamina and multi bows, on the play scene.</summary>
+/// <summary>Aiming, the swipe shot, stamina and multi bows, on the play scene.</summary>
 public class BowTests : Host
 {
     readonly PlayScene s;
@@ -10,7 +10,7 @@ public class BowTests : Host
     public BowTests() => s = PlayScene.Load();
 
     [Fact]
-    public void Job2_LeftSwipeFiresOneArrowFromTheBowTowardTheRelease()
+    public void LeftSwipeFiresOneArrowFromTheBowTowardTheRelease()
     {
         Run(Frame);
         Swipe(0, -2);
@@ -32,7 +32,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job1_BowArmAndHeadFollowThePointer()
+    public void BowArmAndHeadFollowThePointer()
     {
         Input.SetPointer(Screen(-5.5f, 3));
         Run(Frame);
@@ -48,7 +48,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job1_AimConStopsAimingAndBringsItBackOnlyOnARedEye()
+    public void AimConStopsAimingAndBringsItBackOnlyOnARedEye()
     {
         Run(Frame);
         var af = s.Bow.GetComponent<AF>();
@@ -77,7 +77,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job1_SpaceHoldsTheBowForHalfASecond()
+    public void SpaceHoldsTheBowForHalfASecond()
     {
         Run(Frame);
         Input.PressKey(KeyCode.Space);
@@ -91,7 +91,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job1_ShotAnimationFollowsTheShot()
+    public void ShotAnimationFollowsTheShot()
     {
         Run(Frame);
         Swipe(0, -2);
@@ -110,7 +110,7 @@ public class BowTests : Host
     [InlineData("Dts")]
     [InlineData("AimOff")]
     [InlineData("tired")]
-    public void Job2_NoArrowWhileAGateIsClosed(string gate)
+    public void NoArrowWhileAGateIsClosed(string gate)
     {
         Run(Frame);
         var aim = s.AimCon.GetComponent<AimCon>();
@@ -130,7 +130,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job2_ATouchSwipeShootsAsTheMouseDoes()
+    public void ATouchSwipeShootsAsTheMouseDoes()
     {
         Run(Frame);
         foreach (var (x, phase) in new[] { (0f, TouchPhase.Began), (-2f, TouchPhase.Ended) })
@@ -142,7 +142,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job2_ShootingPlaysTheArrowSoundOnceWhileTouchBAllowsAndTheBowIsDrawn()
+    public void ShootingPlaysTheArrowSoundOnceWhileTouchBAllowsAndTheBowIsDrawn()
     {
         var touch = s.TouchB.GetComponent<TouchB>();
         var shooting = s.Bow.GetComponent<Shooting>();
@@ -164,7 +164,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job3_StaminaDrainsAFrameAfterAShotAndRegainsToItsCap()
+    public void StaminaDrainsAFrameAfterAShotAndRegainsToItsCap()
     {
         var stamina = s.Handle.GetComponent<Stamina>();
         Run(Frame);
@@ -199,7 +199,7 @@ public class BowTests : Host
     [InlineData("B", 2)]
     [InlineData("C", 2.5f)]
     [InlineData("D", 2.82f)]
-    public void Job3_EachLevelStartsAtItsCapAndRegainsToIt(string level, float cap)
+    public void EachLevelStartsAtItsCapAndRegainsToIt(string level, float cap)
     {
         if (level != "")
             PlayerPrefs.SetInt(level, 1);
@@ -212,7 +212,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job4_AShotGemTurnsTheExtraBowsOnFor4_5Seconds()
+    public void AShotGemTurnsTheExtraBowsOnFor4_5Seconds()
     {
         Run(Frame);
         var gem = Spawn(s.Gem, 2, 2);
@@ -239,7 +239,7 @@ public class BowTests : Host
     }
 
     [Fact]
-    public void Job4_AGemGoesAfter3_5SecondsAndTakesNoArrowAfterDeath()
+    public void AGemGoesAfter3_5SecondsAndTakesNoArrowAfterDeath()
     {
         Run(Frame);
         var wall = s.Wall.GetComponent<Wall_C>();

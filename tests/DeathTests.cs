@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 7, 16 and 17: the player's death, restart and ads, on the play scene and the ad plugin stand-in.</summary>
+/// <summary>The player's death, restart and ads, on the play scene and the ad plugin stand-in.</summary>
 public class DeathTests : Host
 {
     readonly PlayScene s;
@@ -25,7 +25,7 @@ public class DeathTests : Host
     }
 
     [Fact]
-    public void Job7_AnEnemyArrowInAPlayerPieceKillsThePlayer()
+    public void AnEnemyArrowInAPlayerPieceKillsThePlayer()
     {
         PlayerPrefs.SetInt("BH1", 1);
         PlayerPrefs.SetInt("HA", 1);
@@ -67,7 +67,7 @@ public class DeathTests : Host
     [InlineData("P_Wall")]
     [InlineData("L_Wall")]
     [InlineData("Arrow")]
-    public void Job7_AnEnemyArrowThatGlancedOffKillsNobody(string tag)
+    public void AnEnemyArrowThatGlancedOffKillsNobody(string tag)
     {
         var arrow = EnemyArrowIn(Make(tag, tag));
         Assert.True(arrow.tag == "Wall" && !arrow.GetComponent<Collider2D>().isTrigger);
@@ -79,7 +79,7 @@ public class DeathTests : Host
     }
 
     [Fact]
-    public void Job7_PlayerPartsReactToEnemyArrowsOnly()
+    public void PlayerPartsReactToEnemyArrowsOnly()
     {
         var arteries = new[] { Add<ParticleSystem>("Artery_P"), Add<ParticleSystem>("Artery_P") };
         var part = Make("Part");
@@ -99,7 +99,7 @@ public class DeathTests : Host
     }
 
     [Fact]
-    public void Job7_InSpaceTheDeadPlayerGoesAndKeepsTheMultiBows()
+    public void InSpaceTheDeadPlayerGoesAndKeepsTheMultiBows()
     {
         s.Player.GetComponent<RelaseTheBody>().space = true;
         EnemyArrowIn(Torso);
@@ -115,7 +115,7 @@ public class DeathTests : Host
     [Theory]
     [InlineData(false, 1)]
     [InlineData(true, 3)]
-    public void Job16_RReloadsTheSceneKeepingAdmobAndKeepGD(bool space, int index)
+    public void RReloadsTheSceneKeepingAdmobAndKeepGD(bool space, int index)
     {
         if (space)
             Add<S_Res>();
@@ -133,7 +133,7 @@ public class DeathTests : Host
     }
 
     [Fact]
-    public void Job17_AdmobdemoRunsTheBannerTheRewardedVideoAndTheInterstitial()
+    public void AdmobdemoRunsTheBannerTheRewardedVideoAndTheInterstitial()
     {
         var ad = Admob.Instance();
         var banners = 0;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5–6: enemy archers and killing an enemy, on the play scene.</summary>
+/// <summary>Enemy archers and killing an enemy, on the play scene.</summary>
 public class EnemyTests : Host
 {
     readonly PlayScene s;
@@ -12,7 +12,7 @@ public class EnemyTests : Host
     static Vector2 Velocity(GameObject g) => g.GetComponent<Rigidbody2D>().velocity;
 
     [Fact]
-    public void Job5_AnArcherHoldsASecondThenFiresEveryTwoSecondsTowardPlaT()
+    public void AnArcherHoldsASecondThenFiresEveryTwoSecondsTowardPlaT()
     {
         s.Wall.SetActive(false);
         var enemy = Spawn(s.Enemy1, -9, 1);
@@ -40,7 +40,7 @@ public class EnemyTests : Host
     }
 
     [Fact]
-    public void Job5_HeadsTurnOnlyWhileTheirEnemyLivesAndBowsOnlyWhileKinematic()
+    public void HeadsTurnOnlyWhileTheirEnemyLivesAndBowsOnlyWhileKinematic()
     {
         s.Wall.SetActive(false);
         var enemy = Spawn(s.Enemy1, -9, -2);
@@ -54,7 +54,7 @@ public class EnemyTests : Host
     }
 
     [Fact]
-    public void Job5_SecondEnemyAndSpaceArchersFireTheirWay()
+    public void SecondEnemyAndSpaceArchersFireTheirWay()
     {
         s.Wall.SetActive(false);
         Spawn(s.Enemy2, -9, 1);
@@ -84,7 +84,7 @@ public class EnemyTests : Host
     }
 
     [Fact]
-    public void Job6_AnArrowInAnEnemyPieceKillsItOnceAndPays10()
+    public void AnArrowInAnEnemyPieceKillsItOnceAndPays10()
     {
         Run(0.6f);
         var enemy = GameObject.FindGameObjectWithTag("EnemyR_1");
@@ -116,7 +116,7 @@ public class EnemyTests : Host
     }
 
     [Fact]
-    public void Job6_AHeadHitPays5OnceAndItsColliderGoesOff()
+    public void AHeadHitPays5OnceAndItsColliderGoesOff()
     {
         s.Wall.SetActive(false);
         var enemy = Spawn(s.Enemy2, 2, 2);
@@ -138,7 +138,7 @@ public class EnemyTests : Host
     }
 
     [Fact]
-    public void Job6_EnemyPartsReactToArrows()
+    public void EnemyPartsReactToArrows()
     {
         var arteries = new[] { Add<ParticleSystem>("Artery"), Add<ParticleSystem>("Artery"), Add<ParticleSystem>("Artery") };
         var arteries2 = new[] { Add<ParticleSystem>("Artery_2"), Add<ParticleSystem>("Artery_2"), Add<ParticleSystem>("Artery_2") };
@@ -167,7 +167,7 @@ public class EnemyTests : Host
     }
 
     [Fact]
-    public void Job6_ArrowsTurnSolidOnWallsAndEnemyArrowsAndGoAtTheBack()
+    public void ArrowsTurnSolidOnWallsAndEnemyArrowsAndGoAtTheBack()
     {
         Run(Frame);
         var (wall, enemyArrow, back) = (Make("W", "Wall"), Make("E", "En_Ar"), Make("B", "Back"));
@@ -189,7 +189,7 @@ public class EnemyTests : Host
     [Theory]
     [InlineData(1)]
     [InlineData(2)]
-    public void Job6_EnemiesPlayTheDeathSoundOnASolidArrowCollision(int n)
+    public void EnemiesPlayTheDeathSoundOnASolidArrowCollision(int n)
     {
         var enemy = Spawn(n == 1 ? s.Enemy1 : s.Enemy2);
         Run(Frame);

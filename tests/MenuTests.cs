@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 10–15: score, gold, the three shops, sound and music, with what PlayerPrefs carries into the play scene.</summary>
+/// <summary>Score, gold, the three shops, sound and music, with what PlayerPrefs carries into the play scene.</summary>
 public class MenuTests : Host
 {
     static T Label<T>(string tag) where T : Component, new()
@@ -32,7 +32,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job10_ScoreBestAndTheirCopies()
+    public void ScoreBestAndTheirCopies()
     {
         PlayerPrefs.SetInt("Best", 12);
         var score = Label<Counter>("Score");
@@ -51,7 +51,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job11_TheAmountLabelShowsTheSessionAndGoldTheSavedTotal()
+    public void TheAmountLabelShowsTheSessionAndGoldTheSavedTotal()
     {
         var amount = Gold(100);
         Run(Frame);
@@ -65,7 +65,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job11_RisegoldPaysOnlyAfterThreePresses()
+    public void RisegoldPaysOnlyAfterThreePresses()
     {
         PlayerPrefs.SetInt("AllGold", 7);
         var rise = Make("Rise").AddComponent<risegold>();
@@ -85,7 +85,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job12_TheTailShopSellsATailOnceAndTheEquippedOneShowsInPlay()
+    public void TheTailShopSellsATailOnceAndTheEquippedOneShowsInPlay()
     {
         var gold = Gold(3000);
         var shop = Make("Shop").AddComponent<Shop>();
@@ -134,7 +134,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job13_TheHelmetShopSellsAtItsPriceAndThePlaySceneWearsTheChosenOne()
+    public void TheHelmetShopSellsAtItsPriceAndThePlaySceneWearsTheChosenOne()
     {
         var gold = Gold(5000);
         var shop = HelmetShop(gold);
@@ -159,7 +159,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job13_AnUnboughtHelmetNeverShows()
+    public void AnUnboughtHelmetNeverShows()
     {
         PlayerPrefs.SetInt("HC", 1);
         PlayerPrefs.SetInt("HELM", 1);
@@ -169,7 +169,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job14_AStaminaLevelCostsMoreThanItsPriceAndStartsThePlaySceneAtItsCap()
+    public void AStaminaLevelCostsMoreThanItsPriceAndStartsThePlaySceneAtItsCap()
     {
         var gold = Gold(500);
         var stamina = Make("Handle").AddComponent<Stamina>();
@@ -204,7 +204,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void Job15_SoundAndMusicSwitches()
+    public void SoundAndMusicSwitches()
     {
         var camera = Make("Camera", "MainCamera");
         var music = Make("Music", parent: camera).AddComponent<AudioSource>();

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 18: the space scene, the play scene's player with the space scripts in place of the play ones.</summary>
+/// <summary>The space scene, the play scene's player with the space scripts in place of the play ones.</summary>
 public class SpaceTests : Host
 {
     readonly PlayScene s;
@@ -33,7 +33,7 @@ public class SpaceTests : Host
     }
 
     [Fact]
-    public void Job18_TheSpaceSceneShootsByButtonAndItsDeadPlayerGoes()
+    public void TheSpaceSceneShootsByButtonAndItsDeadPlayerGoes()
     {
         Run(Frame);
         Assert.True(red.RB.space && red.WC.space && s.Head.GetComponent<HeadP_off>().onspace);
@@ -68,7 +68,7 @@ public class SpaceTests : Host
     [Theory]
     [InlineData(true, 1)]
     [InlineData(false, 0.1f)]
-    public void Job18_NoArrowWhileEStaminaOrWithLowStamina(bool eStamina, float current)
+    public void NoArrowWhileEStaminaOrWithLowStamina(bool eStamina, float current)
     {
         Run(Frame);
         (red.sh.EStamina, stamina.CurrentS) = (eStamina, current);
@@ -78,7 +78,7 @@ public class SpaceTests : Host
     }
 
     [Fact]
-    public void Job18_JumpAndBendAndTheStopButtonsHoldAimingAndShooting()
+    public void JumpAndBendAndTheStopButtonsHoldAimingAndShooting()
     {
         Run(Frame);
         red.Jumped();
@@ -101,7 +101,7 @@ public class SpaceTests : Host
     }
 
     [Fact]
-    public void Job18_TheHeadFollowsOnlyWhileTheSpaceBodyDoesAndWearsTheHelmetItsHelmetsPicks()
+    public void TheHeadFollowsOnlyWhileTheSpaceBodyDoesAndWearsTheHelmetItsHelmetsPicks()
     {
         Run(Frame);
         red.af.CanFallow = false;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 8–9: spawns, potions, jump and bend, on the play scene.</summary>
+/// <summary>Spawns, potions, jump and bend, on the play scene.</summary>
 public class SpawnTests : Host
 {
     readonly PlayScene s;
@@ -24,7 +24,7 @@ public class SpawnTests : Host
     }
 
     [Fact]
-    public void Job8_TheWallSpawnsEnemiesThenAPotionAndABowGem()
+    public void TheWallSpawnsEnemiesThenAPotionAndABowGem()
     {
         Run(0.45f);
         Assert.Equal(0, Count("EnemyR_1"));
@@ -39,7 +39,7 @@ public class SpawnTests : Host
     }
 
     [Fact]
-    public void Job8_AnEnemyAtTheWallComesBackAndWhatHitsTheWallGoes()
+    public void AnEnemyAtTheWallComesBackAndWhatHitsTheWallGoes()
     {
         Run(0.6f);
         s.Wall.SendMessage("OnCollisionEnter2D", new Collision2D(GameObject.FindGameObjectWithTag("Enemy_1")));
@@ -60,7 +60,7 @@ public class SpawnTests : Host
     }
 
     [Fact]
-    public void Job8_APotionShotWhileThePlayerLivesRefillsStamina()
+    public void APotionShotWhileThePlayerLivesRefillsStamina()
     {
         var potion = Spawn(s.Potion);
         var arrow = Spawn(s.Arrow);
@@ -82,7 +82,7 @@ public class SpawnTests : Host
     }
 
     [Fact]
-    public void Job9_AJumpHoldsTheHeadAndShootingAndABendPlaysAlone()
+    public void AJumpHoldsTheHeadAndShootingAndABendPlaysAlone()
     {
         Run(Frame);
         var red = s.Redeye.GetComponent<Redeye>();
@@ -107,7 +107,7 @@ public class SpawnTests : Host
     [Theory]
     [InlineData(KeyCode.Space, "Jump", 0.9f)]
     [InlineData(KeyCode.W, "Bend", 0.75f)]
-    public void Job9_AKeyInsideARunningJumpOrBendIsIgnored(KeyCode key, string motion, float length)
+    public void AKeyInsideARunningJumpOrBendIsIgnored(KeyCode key, string motion, float length)
     {
         Run(Frame);
         Input.PressKey(key);
@@ -118,7 +118,7 @@ public class SpawnTests : Host
     }
 
     [Fact]
-    public void Job9_StopFallow2BringsAimingAndShootingBackOnlyWithNoJumpBendOrJPhase()
+    public void StopFallow2BringsAimingAndShootingBackOnlyWithNoJumpBendOrJPhase()
     {
         var red = s.Redeye.GetComponent<Redeye>();
         var stop = Make("Stop").AddComponent<StopFallow2>();

@@ -3,11 +3,11 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-/// <summary>Job 19: the start, example/, as `dotnet run --project example` runs it.</summary>
+/// <summary>The start, example/, as `dotnet run --project example` runs it.</summary>
 public class StartTests : Host
 {
     [Fact]
-    public void Job19_TheStartKillsTheFirstEnemyAndPrintsTheLabels()
+    public void TheStartKillsTheFirstEnemyAndPrintsTheLabels()
     {
         var output = new StringWriter();
         var console = Console.Out;
