@@ -14,7 +14,7 @@ namespace admob
         readonly Dictionary<string, bool> shown = new Dictionary<string, bool>();
 
         public AdmobEventHandler bannerEventHandler, interstitialEventHandler, rewardedVideoEventHandler, nativeBannerEventHandler;
-        public string appId, bannerId, interstitialId;
+        public string appId, interstitialId;
 
         public static Admob Instance() => instance ??= new Admob();
 
@@ -25,11 +25,7 @@ namespace admob
 
         public void initSDK(string appId) => this.appId = appId;
 
-        public void initAdmob(string bannerId, string interstitialId)
-        {
-            this.bannerId = bannerId;
-            this.interstitialId = interstitialId;
-        }
+        public void initAdmob(string bannerId, string interstitialId) => this.interstitialId = interstitialId;
 
         public bool isInterstitialReady() => interstitialReady;
 
@@ -95,14 +91,7 @@ namespace admob
     {
         public static readonly AdSize Banner = new AdSize(320, 50), SmartBanner = new AdSize(-1, -2);
 
-        public AdSize(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
-
-        public int width { get; }
-        public int height { get; }
+        public AdSize(int width, int height) { }
     }
 
     public static class AdPosition

@@ -116,7 +116,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Rad2Deg = 180f / MathF.PI;
-        public const float Deg2Rad = MathF.PI / 180f;
+        internal const float Deg2Rad = MathF.PI / 180f;
 
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
@@ -135,14 +135,6 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
+        public Rect(float x, float y, float width, float height) { }
     }
 }

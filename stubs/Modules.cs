@@ -11,7 +11,7 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float time => (float)Engine.clock;
         public static float timeScale = 1;
-        public static int frameCount { get; internal set; }
+        internal static int frameCount { get; set; }
     }
 
     public enum KeyCode { Space, W, R }
@@ -98,7 +98,7 @@ namespace UnityEngine
 
         public static int GetInt(string key) => ints.TryGetValue(key, out var v) ? v : 0;
         public static void SetInt(string key, int value) => ints[key] = value;
-        public static void DeleteAll() => ints.Clear();
+        internal static void DeleteAll() => ints.Clear();
     }
 
     public static class Debug
@@ -112,7 +112,7 @@ namespace UnityEngine
         public static bool Button(Rect position, string text) => false;
     }
 
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+    public enum RigidbodyType2D { Dynamic, Kinematic }
 
     public enum ForceMode2D { Force, Impulse }
 
