@@ -33,7 +33,10 @@ public class EnemyTests : Host
         Assert.Equal(2, Count("En_Ar"));
 
         enemy.transform.position = new Vector3(-9, -2, 0);
+        var follower = Add<FallowPlayer>();
+        follower.transform.position = enemy.transform.position;
         Run(Frame);
+        Assert.Equal(45, Angle(follower.gameObject), 2);
         Assert.Equal(45, Angle(GameObject.FindGameObjectWithTag("E1_Bow")), 2);
         Assert.Equal(45, Angle(body.GetComponentInChildren<En_Shot>().gameObject), 2);
         Assert.Equal(45, Angle(enemy.GetComponentInChildren<FallowEnH>().gameObject), 2);
